@@ -18,20 +18,20 @@ namespace DrawMethod_UT_Y_WCQJ_D_N
                 double JCJBW = d["JCJBW"];
                 double TMH1 = d["TMH1"];
                 double WCQJH1 = d["WCQJH1"];
-                double WQCW1 = d["WCQW1"];
-                double WQCW2 = d["WCQW2"];
+                double WCQW1 = d["WCQW1"];
+                double WCQW2 = d["WCQW2"];
                 double BP = d["BP"];
                 double M = 10;
                 double W = d["W"];
                 double a = d["a"] * Math.PI / 180;
                 double P = d["P"] * Math.PI / 180;
-                double WQCMH2 = d["WCQMH2"];
+                double WCQMH2 = d["WCQMH2"];
 
                 double hzd = H + TMH1;
-                double hzbw = WQCW1 + WQCW2;
-                double C = WQCW1 - WQCMH2 / BP;
+                double hzbw = WCQW1 + WCQW2;
+                double C = WCQW1 - WCQMH2 / BP;
                 double B = hzd - TMH1 - (C - W) / Math.Cos(Math.Abs(Math.PI / 2.0 - a)) * Math.Tan(P);
-                double A = WQCW1 - (WQCMH2 + B) / BP - JCJBW + M;
+                double A = WCQW1 - (WCQMH2 + B) / BP - JCJBW + M;
                 double D = A - JCJBW;
                 double F = hzbw + JCJBW + M;
                 double E = F + JCJBW;
